@@ -1870,13 +1870,13 @@ namespace BELVINOR._00
                     int echtsty = klicky * bbt;
                     datstore2.schreibechtstartx(echtstx);
                     datstore2.schreibechtstarty(echtsty);
-                    // Search reach in picture pixels, set by the divisor: 1–2 → 40, 3–5 → 100, 7–8
+                    // Search reach in picture pixels, set by the divisor: 1–2 → 40, 3–5 → 100, 6–8
                     // → 150, 9–10 → 200. It bounds both the colour sampling below and the start
                     // and end searches.
                     int siwe = 0;
                     if ((bbt == 1) || (bbt == 2)) { siwe = 40; }
                     if ((bbt > 2) && (bbt < 6)) { siwe = 100; }
-                    if ((bbt > 6) && (bbt < 9)) { siwe = 150; }
+                    if ((bbt > 5) && (bbt < 9)) { siwe = 150; }
                     if ((bbt == 9) || (bbt == 10)) { siwe = 200; }
                     datstore2.schreibschrittweite(siwe);
                     // Farben lesen
@@ -2168,7 +2168,7 @@ namespace BELVINOR._00
                     int siwe = 0;
                     if ((bbt == 1) || (bbt == 2)) { siwe = 40; }
                     if ((bbt > 2) && (bbt < 6)) { siwe = 100; }
-                    if ((bbt > 6) && (bbt < 9)) { siwe = 150; }
+                    if ((bbt > 5) && (bbt < 9)) { siwe = 150; }
                     if ((bbt == 9) || (bbt == 10)) { siwe = 200; }
                     datstore2.schreibschrittweite(siwe);
                     // Farben lesen
