@@ -18,7 +18,12 @@ namespace BELVINOR._00.Tests
 
         public static T Feld<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, Alle).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(name, Alle) == null)
+            {
+                t = t.BaseType;
+            }
+            return (T)t.GetField(name, Alle).GetValue(o);
         }
 
         public static object Ruf(object o, string name, params object[] args)
