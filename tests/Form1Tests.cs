@@ -78,6 +78,14 @@ namespace BELVINOR._00.Tests
 
             Ablegen(panel, Bild("klein.png", 4, 4, Rectangle.Empty));
             Assert.AreEqual(0, Index());
+
+            string[] elf = new string[11];
+            for (int i = 0; i < 11; i++)
+            {
+                elf[i] = Bild("p" + i + ".png", 5, 5, Rectangle.Empty);
+            }
+            Ablegen(panel, elf);
+            Assert.AreEqual(10, Index());
         }
 
         [Test]
@@ -156,6 +164,8 @@ namespace BELVINOR._00.Tests
             Menue("optionsToolStripMenuItem");
             Assert.IsTrue(item.Checked);
             Assert.AreEqual(200, overlay.Height);
+            Ablegen(panel, Bild("a.png", 800, 600, Rectangle.Empty));
+            Assert.AreEqual(300, overlay.Height);
             Menue("optionsToolStripMenuItem");
             Assert.IsFalse(item.Checked);
         }
@@ -215,6 +225,7 @@ namespace BELVINOR._00.Tests
             }
             Assert.IsNotNull(suche);
             Assert.IsTrue(suche.Visible);
+            Assert.AreEqual("follow the shape", suche.Text);
         }
 
         [Test]

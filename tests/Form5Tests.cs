@@ -103,6 +103,13 @@ namespace BELVINOR._00.Tests
             Ablegen(panel, Bild("klein.png", 499, 300, Rechteck));
             Knopf("button2");
             StringAssert.Contains("nicht die benötigten Dimensionen", nutzer.Alle());
+
+            // Nothing but white within reach of the click.
+            Form();
+            Klick("Start", 60, 150);
+            Knopf("button2");
+            StringAssert.Contains("Kann den Umriss nicht finden", nutzer.Alle());
+            Assert.IsFalse((bool)Store("datstore2", "geballesok"));
         }
 
         [Test]
@@ -206,6 +213,20 @@ namespace BELVINOR._00.Tests
             Assert.AreEqual(5, Wert("gebpunktindex"));
             Assert.AreEqual(0, Wert("gebdunkelRmin"));
             Assert.AreEqual(0, Wert("gebdunkelRmax"));
+        }
+
+        [Test]
+        public void Farbbereich_1_weitet_das_dunkle_Band_um_ein_Zehntel()
+        {
+            // r·g·b of the grey is 20³ = 8000; a tenth of it is 800.
+            Ablegen(panel, Bild("grau.png", 600, 300, Rechteck, new SolidBrush(Color.FromArgb(20, 20, 20))));
+            Zahl("numericUpDown1", 1);
+            Zahl("numericUpDown2", 3);
+            Klick("Start", 180, 150);
+            Knopf("button2");
+            Assert.AreEqual(7200, Wert("gebdunkelRmin"));
+            Assert.AreEqual(8800, Wert("gebdunkelRmax"));
+            Assert.AreEqual(new Point(200, 148), Punkt(3));
         }
 
         [Test]

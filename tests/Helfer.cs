@@ -59,15 +59,15 @@ namespace BELVINOR._00.Tests
             return pfad;
         }
 
-        /// <summary>A white PNG picture with an optional black rectangle.</summary>
-        public static string Bild(string name, int breite, int hoehe, Rectangle schwarz)
+        /// <summary>A white PNG picture with a rectangle, black unless another brush is given.</summary>
+        public static string Bild(string name, int breite, int hoehe, Rectangle form, Brush farbe = null)
         {
             string pfad = Datei(name);
             using (Bitmap b = new Bitmap(breite, hoehe))
             using (Graphics g = Graphics.FromImage(b))
             {
                 g.Clear(Color.White);
-                g.FillRectangle(Brushes.Black, schwarz);
+                g.FillRectangle(farbe ?? Brushes.Black, form);
                 b.Save(pfad, ImageFormat.Png);
             }
             return pfad;
