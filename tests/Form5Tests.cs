@@ -72,6 +72,18 @@ namespace BELVINOR._00.Tests
             return new Point(Wert("gebpunktx", i), Wert("gebpunkty", i));
         }
 
+        /// <summary>Traces five points from a click left of the shape, then saves with the button.</summary>
+        string[] FuenfPunkteSpeichern(string knopf, string datei)
+        {
+            Form();
+            Zahl("numericUpDown2", 5);
+            Klick("Start", 180, 150);
+            Knopf("button2");
+            nutzer.Dateiname(Feld<SaveFileDialog>(suche, "saveFileDialog1"), datei);
+            Knopf(knopf);
+            return File.ReadAllLines(datei);
+        }
+
         [Test]
         public void Start_mit_einem_Klick_umrundet_die_Form()
         {
@@ -135,14 +147,8 @@ namespace BELVINOR._00.Tests
         [Test]
         public void Exportieren_und_Importieren_geben_dieselben_Punkte()
         {
-            Form();
-            Zahl("numericUpDown2", 5);
-            Klick("Start", 180, 150);
-            Knopf("button2");
             string datei = Datei("punkte.txt");
-            nutzer.Dateiname(Feld<SaveFileDialog>(suche, "saveFileDialog1"), datei);
-            Knopf("button3");
-            string[] zeilen = File.ReadAllLines(datei);
+            string[] zeilen = FuenfPunkteSpeichern("button3", datei);
             Assert.AreEqual(new[] { "600,300", "1,200,150", "2,200,149", "3,200,148", "4,200,147", "5,200,146" }, zeilen);
 
             Store("datstore2", "schreibpunktindex", 0);
@@ -189,16 +195,13 @@ namespace BELVINOR._00.Tests
         [Test]
         public void Schreibe_speichert_das_Protokoll()
         {
-            Form();
-            Zahl("numericUpDown2", 5);
-            Klick("Start", 180, 150);
-            Knopf("button2");
-            string datei = Datei("protokoll.txt");
-            nutzer.Dateiname(Feld<SaveFileDialog>(suche, "saveFileDialog1"), datei);
-            Knopf("button6");
-            string[] zeilen = File.ReadAllLines(datei);
+            string[] zeilen = FuenfPunkteSpeichern("button6", Datei("protokoll.txt"));
             Assert.AreEqual(Wert("gebprotokolldateiindex"), zeilen.Length);
             Assert.AreEqual("000R: Xalt:200 Yalt:150 Xneu:200 Yneu:149", zeilen[0]);
+            foreach (string zeile in zeilen)
+            {
+                StringAssert.IsMatch("^(000|090|180|270)R: ", zeile);
+            }
         }
 
         [Test]
