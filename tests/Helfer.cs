@@ -148,7 +148,7 @@ namespace BELVINOR._00.Tests
             });
         }
 
-        /// <summary>Clicks the open form of the given type's OK button.</summary>
+        /// <summary>Clicks the button with the given text on the form, once it is shown.</summary>
         public void Ok(Func<Form> form, string knopf)
         {
             Schritte.Enqueue(() =>
