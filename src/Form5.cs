@@ -1852,11 +1852,16 @@ namespace BELVINOR._00
                     pictureBox1.Select();
                     // Polls the flag set by pictureBox1_MouseDown. DoEvents is what lets that
                     // handler run; without it this loop would never end. The other controls stay
-                    // active during the wait.
-                    while (datstore2.gebklickgemacht() == false)
+                    // active during the wait. Closing the form ends the wait, and allesok stays
+                    // false.
+                    while ((datstore2.gebklickgemacht() == false) && (IsDisposed == false))
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
+                    }
+                    if (IsDisposed)
+                    {
+                        return;
                     }
                     datstore2.schreibsplinestartx(datstore2.gebpicboxklickx());
                     datstore2.schreibsplinestarty(datstore2.gebpicboxklicky());
@@ -2132,10 +2137,14 @@ namespace BELVINOR._00
                     label1.Text = "Klick den Spline Start Punkt.";
                     datstore2.schreibklickgemacht(false);
                     pictureBox1.Select();
-                    while (datstore2.gebklickgemacht() == false)
+                    while ((datstore2.gebklickgemacht() == false) && (IsDisposed == false))
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
+                    }
+                    if (IsDisposed)
+                    {
+                        return;
                     }
                     datstore2.schreibsplinestartx(datstore2.gebpicboxklickx());
                     datstore2.schreibsplinestarty(datstore2.gebpicboxklicky());
@@ -2143,10 +2152,14 @@ namespace BELVINOR._00
                     // Cleared again so that the start click is not taken as the end click.
                     datstore2.schreibklickgemacht(false);
                     pictureBox1.Select();
-                    while (datstore2.gebklickgemacht() == false)
+                    while ((datstore2.gebklickgemacht() == false) && (IsDisposed == false))
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
+                    }
+                    if (IsDisposed)
+                    {
+                        return;
                     }
                     datstore2.schreibsplineendx(datstore2.gebpicboxklickx());
                     datstore2.schreibsplineendy(datstore2.gebpicboxklicky());

@@ -52,6 +52,28 @@ namespace BELVINOR._00.Tests
             });
         }
 
+        /// <summary>Closes the form with "done" once label1 asks for the click; the start must then return.</summary>
+        void SchliessenBeim(string wann)
+        {
+            int ticks = 0;
+            nutzer.Schritte.Enqueue(() =>
+            {
+                if (!Feld<Label>(suche, "label1").Text.Contains(wann)) return false;
+                Knopf("button1");
+                return true;
+            });
+            // Should the wait go on, a click after two seconds frees it, so the test fails and does not hang.
+            nutzer.Schritte.Enqueue(() =>
+            {
+                if (++ticks < 100) return false;
+                Store("datstore2", "schreibklickgemacht", true);
+                return true;
+            });
+            Knopf("button2");
+            Assert.IsTrue(suche.IsDisposed);
+            Assert.Less(ticks, 100, "wartet nach dem Schliessen weiter");
+        }
+
         void Knopf(string name)
         {
             Feld<Button>(suche, name).PerformClick();
@@ -105,6 +127,8 @@ namespace BELVINOR._00.Tests
             // Every edge pixel once, then point 1 again.
             Assert.AreEqual(2 * (200 + 100) - 4, rand.Count);
             Assert.AreEqual(rand.Count + 1, n);
+
+            SchliessenBeim("Start");
         }
 
         [Test]
@@ -142,6 +166,9 @@ namespace BELVINOR._00.Tests
             Klick("End", 180, 150);
             Knopf("button2");
             StringAssert.Contains("Der Endpunkt ist zu nah am Start Punkt", nutzer.Alle());
+
+            Klick("Start", 180, 150);
+            SchliessenBeim("End");
         }
 
         [Test]
