@@ -267,7 +267,7 @@ namespace BELVINOR._00.Tests
         }
 
         [Test]
-        public void Langes_Bild_mit_Teiler_6_findet_den_Startpunkt()
+        public void Langes_Bild_mit_Teiler_6_findet_Start_und_Endpunkt()
         {
             Ablegen(panel, Bild("lang.png", 4400, 300, new Rectangle(2000, 100, 200, 100)));
             Zahl("numericUpDown2", 1);
@@ -275,6 +275,15 @@ namespace BELVINOR._00.Tests
             Klick("Start", 313, 25);
             Knopf("button2");
             Assert.AreEqual(new Point(2000, 150), Punkt(1));
+
+            // Two clicks: the end click, picture pixel 2280, is 81 picture pixels right of the shape.
+            Zahl("numericUpDown2", 0);
+            Feld<CheckBox>(suche, "checkBox1").Checked = true;
+            Klick("Start", 313, 25);
+            Klick("End", 380, 25);
+            Knopf("button2");
+            StringAssert.Contains("Endpunkt gefunden", nutzer.Alle());
+            Assert.AreEqual(new Point(2199, 149), Punkt(Wert("gebpunktindex")));
         }
     }
 }
