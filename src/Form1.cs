@@ -481,6 +481,7 @@ namespace BELVINOR._00
                     yp = testbild.GetType();
                     bre = testbild.Width;
                     hoe = testbild.Height;
+                    testbild.Dispose();
                 }
                 catch
                 {

@@ -1629,6 +1629,7 @@ namespace BELVINOR._00
                 pktyy = datstore2.gebpunkty(j);
                 Bildhinter.SetPixel(pktxx, pktyy, splinecouleur);
             }
+            if (pictureBox1.Image != null) { pictureBox1.Image.Dispose(); }
             pictureBox1.Image = Bildhinter;
             Application.DoEvents();
             pictureBox1.Refresh();
@@ -1717,11 +1718,13 @@ namespace BELVINOR._00
                 // initialen Wert holen <- nicht benötigt
                 oina = sr.ReadLine();
                 // Splinepunkte holen
+                try
+                {
 		        while (sr.EndOfStream == false)
 		        {
 			        in2a = in2a + 1;
 			        // A line with fewer than two commas, or with non-numeric fields, makes
-			        // Substring or Convert.ToInt32 throw.
+			        // Substring or Convert.ToInt32 throw; the import then ends with an error.
 			        oina = sr.ReadLine();
 			        lensa = oina.Length;
 			        ss = oina.IndexOf(",");
@@ -1733,7 +1736,16 @@ namespace BELVINOR._00
                     datstore2.schreibpunktx(in2a, sshpx);
                     datstore2.schreibpunkty(in2a, sshpy);
 		        }
-                sr.Close();
+                }
+                catch
+                {
+                    MessageBox.Show("Fehler: Bitte nochmals probieren!");
+                    return;
+                }
+                finally
+                {
+                    sr.Close();
+                }
 
 		        // punktindex becomes the imported count, which is 0 for a file with only the
 		        // header. Stored points past it are not cleared, but they lie outside what export
@@ -1842,6 +1854,7 @@ namespace BELVINOR._00
                     pictureBox1.Height = naby;
 
                     Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
+                    if (pictureBox1.Image != null) { pictureBox1.Image.Dispose(); }
                     pictureBox1.Image = Bildhintergrund;
                     // Paints the picture before the wait loop starts.
                     Application.DoEvents();
@@ -2131,6 +2144,7 @@ namespace BELVINOR._00
                     pictureBox1.Height = naby;
 
                     Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
+                    if (pictureBox1.Image != null) { pictureBox1.Image.Dispose(); }
                     pictureBox1.Image = Bildhintergrund;
                     Application.DoEvents();
                     pictureBox1.Refresh();
@@ -2371,6 +2385,7 @@ namespace BELVINOR._00
                     datstore2.schreibbild(bnk, bnj, ch);
                 }
             }
+            Bildhintergrund.Dispose();
             MessageBox.Show("Fertig mit dem Einlesen der Bilddaten!");
             label2.Text = "";
             label3.Text = "";
@@ -2442,6 +2457,7 @@ namespace BELVINOR._00
                     datstore2.schreibbild(bnk, bnj, ch);
                 }
             }
+            Bildhintergrund.Dispose();
             MessageBox.Show("Fertig mit dem Einlesen der Bilddaten!");
             label2.Text = "";
             label3.Text = "";
