@@ -110,6 +110,7 @@ namespace BELVINOR._00
                     pictureBox1.Height = naby;
 
                     Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
+                    if (pictureBox1.Image != null) { pictureBox1.Image.Dispose(); }
                     pictureBox1.Image = Bildhintergrund;
                     Application.DoEvents();
                     pictureBox1.Refresh();
@@ -451,6 +452,7 @@ namespace BELVINOR._00
                      datstore2.schreibbild(bnk,bnj,ch );
                  }
             }
+            Bildhintergrund.Dispose();
 	          MessageBox.Show("Fertig mit dem Einlesen der Bilddaten!");
 
               MessageBox.Show(datstore2.gebgefunden().ToString());
