@@ -584,7 +584,7 @@ namespace BELVINOR._00
 	                    }
 
 	                    if (runact == 2) {
-		                    hunderachtzigrechts();
+		                    hundertachtzigrechts();
 	                    }
 
 	                    if (runact == 3) {
@@ -656,13 +656,13 @@ namespace BELVINOR._00
             }
 	        int punkt;
 	        int curmin;
-	        int curbild;
+	        int curmax;
 	        int pn;
 	        int px;
 	        int py;
 	        punkt = 0;
 	        curmin = datstore2.gebdunkelRmin();
-            curbild = datstore2.gebdunkelRmax();
+            curmax = datstore2.gebdunkelRmax();
             pn = datstore2.gebpunktindex();
             px = datstore2.gebpunktx(pn);
             py = datstore2.gebpunkty(pn);
@@ -672,35 +672,35 @@ namespace BELVINOR._00
 	        datstore2.schreibcurx(1,(px-1));
 	        datstore2.schreibcury(1,(py-1));
 	        punkt = datstore2.gebbild((px-1),(py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 1, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 1, 1);}
 	        datstore2.schreibcurx(2,px);
 	        datstore2.schreibcury(2,(py-1));
 	        punkt = datstore2.gebbild(px,(py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 2, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 2, 1);}
 	        datstore2.schreibcurx(3,(px+1));
 	        datstore2.schreibcury(3,(py-1));
 	        punkt = datstore2.gebbild((px+1),(py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 3, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 3, 1);}
 	        datstore2.schreibcurx(4,(px-1));
 	        datstore2.schreibcury(4,py);
 	        punkt = datstore2.gebbild((px-1),py);
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 4, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 4, 1);}
 	        datstore2.schreibcurx(6,(px+1));
 	        datstore2.schreibcury(6,py);
 	        punkt = datstore2.gebbild((px+1),py);
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 6, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 6, 1);}
 	        datstore2.schreibcurx(7,(px-1));
 	        datstore2.schreibcury(7,(py+1));
 	        punkt = datstore2.gebbild((px-1),(py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 7, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 7, 1);}
 	        datstore2.schreibcurx(8,px);
 	        datstore2.schreibcury(8,(py+1));
 	        punkt = datstore2.gebbild(px,(py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 8, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 8, 1);}
 	        datstore2.schreibcurx(9,(px+1));
 	        datstore2.schreibcury(9,(py+1));
 	        punkt = datstore2.gebbild((px+1),(py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 9, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 9, 1);}
             int psin = datstore2.gebcurstate();
             int newpsi = 0;
 
@@ -761,12 +761,12 @@ namespace BELVINOR._00
             {
                 int pindex;
                 int newpindex;
-                string oridx = "000R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
+                string logzeile = "000R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
                                " Xneu:" + datstore2.gebpunktx(pn+1).ToString() + " Yneu:" + datstore2.gebpunkty(pn+1).ToString();
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
 
@@ -775,11 +775,11 @@ namespace BELVINOR._00
             if (datstore2.gebnextfound() == false) {
                 int pindex;
                 int newpindex;
-                string oridx = "000R: next point not found.";
+                string logzeile = "000R: next point not found.";
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
         }
@@ -804,13 +804,13 @@ namespace BELVINOR._00
             }
 	        int punkt;
 	        int curmin;
-	        int curbild;
+	        int curmax;
 	        int pn;
 	        int px;
 	        int py;
 	        punkt = 0;
 	        curmin = datstore2.gebdunkelRmin();
-            curbild = datstore2.gebdunkelRmax();
+            curmax = datstore2.gebdunkelRmax();
             pn = datstore2.gebpunktindex();
             px = datstore2.gebpunktx(pn);
             py = datstore2.gebpunkty(pn);
@@ -820,35 +820,35 @@ namespace BELVINOR._00
 	        datstore2.schreibcurx( 7, (px-1));
 	        datstore2.schreibcury( 7, (py-1));
 	        punkt = datstore2.gebbild( (px-1), (py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 7, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 7, 1);}
 	        datstore2.schreibcurx( 4, px);
 	        datstore2.schreibcury( 4, (py-1));
 	        punkt = datstore2.gebbild( px, (py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 4, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 4, 1);}
 	        datstore2.schreibcurx( 1, (px+1));
 	        datstore2.schreibcury( 1, (py-1));
 	        punkt = datstore2.gebbild( (px+1), (py-1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 1, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 1, 1);}
 	        datstore2.schreibcurx( 8, (px-1));
 	        datstore2.schreibcury( 8, py);
 	        punkt = datstore2.gebbild( (px-1), py);
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 8, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 8, 1);}
 	        datstore2.schreibcurx( 2, (px+1));
 	        datstore2.schreibcury( 2, py);
 	        punkt = datstore2.gebbild( (px+1), py);
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 2, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 2, 1);}
 	        datstore2.schreibcurx( 9, (px-1));
 	        datstore2.schreibcury( 9, (py+1));
 	        punkt = datstore2.gebbild( (px-1), (py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 9, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 9, 1);}
 	        datstore2.schreibcurx( 6, px);
 	        datstore2.schreibcury( 6, (py+1));
 	        punkt = datstore2.gebbild( px, (py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 6, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 6, 1);}
 	        datstore2.schreibcurx( 3, (px+1));
 	        datstore2.schreibcury( 3, (py+1));
 	        punkt = datstore2.gebbild( (px+1), (py+1));
-	        if ((punkt >= curmin)&&(punkt <= curbild)) { datstore2.schreibcurd( 3, 1);}
+	        if ((punkt >= curmin)&&(punkt <= curmax)) { datstore2.schreibcurd( 3, 1);}
             int psin = datstore2.gebcurstate();
             int newpsi = 0;
 
@@ -892,23 +892,23 @@ namespace BELVINOR._00
             {
                 int pindex;
                 int newpindex;
-                string oridx = "090R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
+                string logzeile = "090R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
                                " Xneu:" + datstore2.gebpunktx(pn+1).ToString() + " Yneu:" + datstore2.gebpunkty(pn+1).ToString();
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
 
             if (datstore2.gebnextfound() == false) {
                 int pindex;
                 int newpindex;
-                string oridx = "090R: next point not found.";
+                string logzeile = "090R: next point not found.";
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
         }
@@ -918,7 +918,7 @@ namespace BELVINOR._00
         /// Handler for heading down (curstate 2). Cell 1 is (px+1, py+1), cell 2 is (px, py+1) and
         /// cell 3 is (px-1, py+1).
         /// </summary>
-        private void hunderachtzigrechts()
+        private void hundertachtzigrechts()
         {
             int k;
             for (k = 1; k < 10; k++)
@@ -927,13 +927,13 @@ namespace BELVINOR._00
             }
             int punkt;
             int curmin;
-            int curbild;
+            int curmax;
             int pn;
             int px;
             int py;
             punkt = 0;
             curmin = datstore2.gebdunkelRmin();
-            curbild = datstore2.gebdunkelRmax();
+            curmax = datstore2.gebdunkelRmax();
             pn = datstore2.gebpunktindex();
             px = datstore2.gebpunktx(pn);
             py = datstore2.gebpunkty(pn);
@@ -943,35 +943,35 @@ namespace BELVINOR._00
             datstore2.schreibcurx(9, (px - 1));
             datstore2.schreibcury(9, (py - 1));
             punkt = datstore2.gebbild((px - 1), (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(9, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(9, 1); }
             datstore2.schreibcurx(8, px);
             datstore2.schreibcury(8, (py - 1));
             punkt = datstore2.gebbild(px, (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(8, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(8, 1); }
             datstore2.schreibcurx(7, (px + 1));
             datstore2.schreibcury(7, (py - 1));
             punkt = datstore2.gebbild((px + 1), (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(7, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(7, 1); }
             datstore2.schreibcurx(6, (px - 1));
             datstore2.schreibcury(6, py);
             punkt = datstore2.gebbild((px - 1), py);
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(6, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(6, 1); }
             datstore2.schreibcurx(4, (px + 1));
             datstore2.schreibcury(4, py);
             punkt = datstore2.gebbild((px + 1), py);
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(4, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(4, 1); }
             datstore2.schreibcurx(3, (px - 1));
             datstore2.schreibcury(3, (py + 1));
             punkt = datstore2.gebbild((px - 1), (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(3, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(3, 1); }
             datstore2.schreibcurx(2, px);
             datstore2.schreibcury(2, (py + 1));
             punkt = datstore2.gebbild(px, (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(2, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(2, 1); }
             datstore2.schreibcurx(1, (px + 1));
             datstore2.schreibcury(1, (py + 1));
             punkt = datstore2.gebbild((px + 1), (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(1, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(1, 1); }
             int psin = datstore2.gebcurstate();
             int newpsi = 0;
 
@@ -1017,23 +1017,23 @@ namespace BELVINOR._00
             {
                 int pindex;
                 int newpindex;
-                string oridx = "180R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
+                string logzeile = "180R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
                                " Xneu:" + datstore2.gebpunktx(pn+1).ToString() + " Yneu:" + datstore2.gebpunkty(pn+1).ToString();
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
 
             if (datstore2.gebnextfound() == false) {
                 int pindex;
                 int newpindex;
-                string oridx = "180R: next point not found.";
+                string logzeile = "180R: next point not found.";
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex =  pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
         }
@@ -1051,13 +1051,13 @@ namespace BELVINOR._00
             }
             int punkt;
             int curmin;
-            int curbild;
+            int curmax;
             int pn;
             int px;
             int py;
             punkt = 0;
             curmin = datstore2.gebdunkelRmin();
-            curbild = datstore2.gebdunkelRmax();
+            curmax = datstore2.gebdunkelRmax();
             pn = datstore2.gebpunktindex();
             px = datstore2.gebpunktx(pn);
             py = datstore2.gebpunkty(pn);
@@ -1067,35 +1067,35 @@ namespace BELVINOR._00
             datstore2.schreibcurx(3, (px - 1));
             datstore2.schreibcury(3, (py - 1));
             punkt = datstore2.gebbild((px - 1), (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(3, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(3, 1); }
             datstore2.schreibcurx(6, px);
             datstore2.schreibcury(6, (py - 1));
             punkt = datstore2.gebbild(px, (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(6, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(6, 1); }
             datstore2.schreibcurx(9, (px + 1));
             datstore2.schreibcury(9, (py - 1));
             punkt = datstore2.gebbild((px + 1), (py - 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(9, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(9, 1); }
             datstore2.schreibcurx(2, (px - 1));
             datstore2.schreibcury(2, py);
             punkt = datstore2.gebbild((px - 1), py);
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(2, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(2, 1); }
             datstore2.schreibcurx(8, (px + 1));
             datstore2.schreibcury(8, py);
             punkt = datstore2.gebbild((px + 1), py);
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(8, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(8, 1); }
             datstore2.schreibcurx(1, (px - 1));
             datstore2.schreibcury(1, (py + 1));
             punkt = datstore2.gebbild((px - 1), (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(1, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(1, 1); }
             datstore2.schreibcurx(4, px);
             datstore2.schreibcury(4, (py + 1));
             punkt = datstore2.gebbild(px, (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(4, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(4, 1); }
             datstore2.schreibcurx(7, (px + 1));
             datstore2.schreibcury(7, (py + 1));
             punkt = datstore2.gebbild((px + 1), (py + 1));
-            if ((punkt >= curmin) && (punkt <= curbild)) { datstore2.schreibcurd(7, 1); }
+            if ((punkt >= curmin) && (punkt <= curmax)) { datstore2.schreibcurd(7, 1); }
             int psin = datstore2.gebcurstate();
             int newpsi = 0;
 
@@ -1141,23 +1141,23 @@ namespace BELVINOR._00
             {
                 int pindex;
                 int newpindex;
-                string oridx = "270R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
+                string logzeile = "270R: Xalt:" + datstore2.gebpunktx(pn).ToString() + " Yalt:" + datstore2.gebpunkty(pn).ToString() +
                                " Xneu:" + datstore2.gebpunktx(pn+1).ToString() + " Yneu:" + datstore2.gebpunkty(pn+1).ToString();
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex,oridx);
+                datstore2.schreibprotokolldatei(newpindex,logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
 
             if (datstore2.gebnextfound() == false) {
                 int pindex;
                 int newpindex;
-                string oridx = "270R: next point not found.";
+                string logzeile = "270R: next point not found.";
                 // Log geben
                 pindex = datstore2.gebprotokolldateiindex();
                 newpindex = pindex + 1;
-                datstore2.schreibprotokolldatei(newpindex, oridx);
+                datstore2.schreibprotokolldatei(newpindex, logzeile);
                 datstore2.schreibprotokolldateiindex(newpindex);
             }
         }
@@ -2578,7 +2578,7 @@ namespace BELVINOR._00
 
                     if (runact == 2)
                     {
-                        hunderachtzigrechts();
+                        hundertachtzigrechts();
                     }
 
                     if (runact == 3)
@@ -2679,7 +2679,7 @@ namespace BELVINOR._00
 
                         if (runact == 2)
                         {
-                            hunderachtzigrechts();
+                            hundertachtzigrechts();
                         }
 
                         if (runact == 3)
