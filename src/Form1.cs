@@ -260,21 +260,17 @@ namespace BELVINOR._00
                 {
                     // aspekt modus
                     int ddx = Control.MousePosition.X;
-                    int ddy = Control.MousePosition.Y;
                     int dx = ddx - datstore.gebmausposx();
-                    int dy = ddy - datstore.gebmausposy();
                     int fxp = datstore.gebfrm1xpos();
                     int fyp = datstore.gebfrm1ypos();
                     int bx = datstore.gebbildfensterx();
-                    int by = datstore.gebbildfenstery();
 
                     // In aspect mode only the horizontal delta counts. The height follows from
-                    // width * stored aspect of the shown image, so dy is ignored. Width 500 with
-                    // aspect 0.75 gives height 375.
+                    // width * stored aspect of the shown image, and vertical mouse movement is
+                    // ignored. Width 500 with aspect 0.75 gives height 375.
                     int bxneu = bx + dx;
-                    int bxharterl = bxneu;
                     double fakt = datstore.gebhintergrundbilderaspekt(datstore.gebaktuellanzeige());
-                    double breit = Convert.ToDouble(bxharterl);
+                    double breit = Convert.ToDouble(bxneu);
                     double hoch = breit * fakt; 
                     int h = Convert.ToInt32(hoch);
                     bildfenster.Width = bxneu;

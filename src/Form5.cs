@@ -423,15 +423,6 @@ namespace BELVINOR._00
         {
             int aktbild = datstore.gebaktuellanzeige();
             Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
-            int bilgebt = datstore2.gebbildteiler();
-            int relr = datstore2.gebhellRmax();
-            int relmin = datstore2.gebhellRmin();
-            int dunkelrmax = datstore2.gebdunkelRmax();
-            int dunkelrmin = datstore2.gebdunkelRmin();
-            int echtstx = datstore2.gebechtstartx();
-            int echtsty = datstore2.gebechtstarty();
-            int echtex = datstore2.gebechtendx();
-            int echtey = datstore2.gebechtendy();
             int bildw = Bildhintergrund.Width;
 	        int bildh = Bildhintergrund.Height;
             label2.Text = "Lese die Bilddaten ein.";
@@ -1164,11 +1155,6 @@ namespace BELVINOR._00
 
         private void tracehochrechts()
         {
-            int pndx = datstore2.gebpunktindex();
-            int pndxx = datstore2.gebpunktx(pndx);
-            int pndxy = datstore2.gebpunkty(pndx);
-            int curbrright = datstore2.gebdunkelRmin();
-            int curbrleft = datstore2.gebdunkelRmax();
         }
 
         /// <summary>
@@ -2358,13 +2344,6 @@ namespace BELVINOR._00
         {
             int aktbild = datstore.gebaktuellanzeige();
             Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
-            int bilgebt = datstore2.gebbildteiler();
-            int relr = datstore2.gebhellRmax();
-            int relmin = datstore2.gebhellRmin();
-            int dunkelrmax = datstore2.gebdunkelRmax();
-            int dunkelrmin = datstore2.gebdunkelRmin();
-            int echtstx = datstore2.gebechtstartx();
-            int echtsty = datstore2.gebechtstarty();
             int bildw = Bildhintergrund.Width;
 	        int bildh = Bildhintergrund.Height;
             label2.Text = "Lese die Bilddaten ein.";
@@ -2430,15 +2409,6 @@ namespace BELVINOR._00
         {
             int aktbild = datstore.gebaktuellanzeige();
             Bitmap Bildhintergrund = new Bitmap(datstore.gebhintergrundbilder(aktbild));
-            int bilgebt = datstore2.gebbildteiler();
-            int relr = datstore2.gebhellRmax();
-            int relmin = datstore2.gebhellRmin();
-            int dunkelrmax = datstore2.gebdunkelRmax();
-            int dunkelrmin = datstore2.gebdunkelRmin();
-            int echtstx = datstore2.gebechtstartx();
-            int echtsty = datstore2.gebechtstarty();
-            int echtex = datstore2.gebechtendx();
-            int echtey = datstore2.gebechtendy();
             int bildw = Bildhintergrund.Width;
             int bildh = Bildhintergrund.Height;
             label2.Text = "Lese die Bilddaten ein.";
