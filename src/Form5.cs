@@ -118,12 +118,12 @@ namespace BELVINOR._00
                     pictureBox1.Select();
                     // Uses the spline positions already in the store. No click is awaited in this
                     // method.
-                    int kicklx = datstore2.gebsplinestartx();
+                    int klickx = datstore2.gebsplinestartx();
                     int klicky = datstore2.gebsplinestarty();
                     int klickex = datstore2.gebsplineendx();
                     int klickey = datstore2.gebsplineendy();
                     int bbt = datstore2.gebbildteiler();
-                    int echtstx = kicklx * bbt;
+                    int echtstx = klickx * bbt;
                     int echtsty = klicky * bbt;
                     int echtex = klickex * bbt;
                     int echtey =  klickey * bbt;
@@ -137,7 +137,6 @@ namespace BELVINOR._00
                     int mty = 0;
                     int rys = 0;
                     int rymin = 16581375;
-                    int wregy = 0;
                     // 20 samples per direction, with the same clamping and r·g·b values as in
                     // ladebildonlystart.
                     for (int bj = 1; bj < 21; bj++)
@@ -150,9 +149,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		            }
                     for (int bj = 1; bj < 21; bj++)
                     {
@@ -164,9 +162,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		            }
                     for (int bj = 1; bj < 21; bj++)
                     {
@@ -178,9 +175,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		            }
                     for (int bj = 1; bj < 21; bj++)
                     {
@@ -192,9 +188,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		            }
                     if (rys == rymin)
                     {
@@ -1867,12 +1862,12 @@ namespace BELVINOR._00
                     datstore2.schreibsplinestartx(datstore2.gebpicboxklickx());
                     datstore2.schreibsplinestarty(datstore2.gebpicboxklicky());
                     label1.Text = "Ich muss einiges berechnen...";
-                    int kicklx = datstore2.gebsplinestartx();
+                    int klickx = datstore2.gebsplinestartx();
                     int klicky = datstore2.gebsplinestarty();
                     int bbt = datstore2.gebbildteiler();
                     // Real picture coordinates. Example: a click at (120, 80) with k = 3 → (360,
                     // 240).
-                    int echtstx = kicklx * bbt;
+                    int echtstx = klickx * bbt;
                     int echtsty = klicky * bbt;
                     datstore2.schreibechtstartx(echtstx);
                     datstore2.schreibechtstarty(echtsty);
@@ -1895,7 +1890,6 @@ namespace BELVINOR._00
                     // range, so any sample lowers it. Example: (10, 20, 30) → 6000.
                     int rys = 0;
                     int rymin = 16581375;
-                    int wregy = 0;
                     // Four scans run along the row and the column through the click, siwe-1 pixels
                     // each way. Positions past the picture are clamped to the edge (left and top
                     // to 1), so repeated edge pixels do not change the extremes.
@@ -1909,9 +1903,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -1923,9 +1916,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -1937,9 +1929,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -1951,9 +1942,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     // All sampled pixels are equal, so there is no contrast to follow, and allesok
                     // stays false.
@@ -2166,13 +2156,13 @@ namespace BELVINOR._00
                     datstore2.schreibsplineendx(datstore2.gebpicboxklickx());
                     datstore2.schreibsplineendy(datstore2.gebpicboxklicky());
                     label1.Text = "Ich muss einiges berechnen...";
-                    int kicklx = datstore2.gebsplinestartx();
+                    int klickx = datstore2.gebsplinestartx();
                     int klicky = datstore2.gebsplinestarty();
                     int klickex = datstore2.gebsplineendx();
                     int klickey = datstore2.gebsplineendy();
                     int bbt = datstore2.gebbildteiler();
                     // Both clicks are scaled by the same divisor.
-                    int echtstx = kicklx * bbt;
+                    int echtstx = klickx * bbt;
                     int echtsty = klicky * bbt;
                     int echtex = klickex * bbt;
                     int echtey = klickey * bbt;
@@ -2193,7 +2183,6 @@ namespace BELVINOR._00
                     int mty = 0;
                     int rys = 0;
                     int rymin = 16581375;
-                    int wregy = 0;
                     for (int bj = 1; bj < siwe; bj++)
                     {
                         mtex = echtstx - bj;
@@ -2204,9 +2193,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -2218,9 +2206,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -2232,9 +2219,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     for (int bj = 1; bj < siwe; bj++)
                     {
@@ -2246,9 +2232,8 @@ namespace BELVINOR._00
 		                g = ccol.G;
 		                b = ccol.B;
 		                ch = r * g * b;
-		                wregy = ch;
-		                if (wregy > rys ) {rys = wregy;}
-		                if (wregy < rymin ) {rymin = wregy;}
+		                if (ch > rys ) {rys = ch;}
+		                if (ch < rymin ) {rymin = ch;}
 		                 }
                     if (rys == rymin)
                     {
