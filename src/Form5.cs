@@ -208,27 +208,23 @@ namespace BELVINOR._00
                         datstore2.schreibhellRmax(rys);
                         datstore2.schreibdunkelRmin(rymin);
                         datstore2.schreibdunkelRmax(rymin);
-                        decimal vrysdeziwert = 0;
                         int vrysziwert = 0, rrysziwert = 0, temprysmax = 0, temprysmin = 0;
                         if (ereide == 1)
                         {
                             rrysziwert = temprysmin * 2;
                             if (rys > rrysziwert)
                             {
-                                vrysdeziwert = rys / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rys / 10;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
                                 datstore2.schreibhellRmin(temprysmin);
                                 datstore2.schreibhellRmax(temprysmax);
                             }
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
-                                vrysdeziwert = rymin / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 10;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
@@ -246,20 +242,17 @@ namespace BELVINOR._00
                             rrysziwert = temprysmin * 2;
                             if (rys > rrysziwert)
                             {
-                                vrysdeziwert = rys / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rys / 5;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
                                 datstore2.schreibhellRmin(temprysmin);
                                 datstore2.schreibhellRmax(temprysmax);
                             }
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
-                                vrysdeziwert = rymin / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 5;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
@@ -1965,7 +1958,6 @@ namespace BELVINOR._00
                         datstore2.schreibhellRmax(rys);
                         datstore2.schreibdunkelRmin(rymin);
                         datstore2.schreibdunkelRmax(rymin);
-                        decimal vrysdeziwert = 0;
                         int vrysziwert = 0, rrysziwert = 0, temprysmax = 0, temprysmin = 0;
                         // Mode 1 widens each band by a tenth on each side; mode 2 below widens by
                         // a fifth. The tracer and the start and end searches in this form read
@@ -1978,11 +1970,9 @@ namespace BELVINOR._00
                             rrysziwert = temprysmin * 2;
                             if (rys > rrysziwert)
                             {
-                                // rys / 10 is integer division, done before the conversion.
-                                // Example: rys 123456 → 12345 → bright band 111111..135801. The
-                                // top is capped at 16581375.
-                                vrysdeziwert = rys / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                // rys / 10 is integer division. Example: rys 123456 → 12345 →
+                                // bright band 111111..135801. The top is capped at 16581375.
+                                vrysziwert = rys / 10;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
@@ -1991,14 +1981,12 @@ namespace BELVINOR._00
                             }
                             // The dark band is widened only when the darkest sample is below half
                             // the brightest one.
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
                                 // Example: rymin 2000 → 200 → dark band 1800..2200. The lower
                                 // bound is raised to at least 1.
-                                vrysdeziwert = rymin / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 10;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
@@ -2020,21 +2008,18 @@ namespace BELVINOR._00
                             if (rys > rrysziwert)
                             {
                                 // Example: rys 123456 → 24691 → bright band 98765..148147.
-                                vrysdeziwert = rys / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rys / 5;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
                                 datstore2.schreibhellRmin(temprysmin);
                                 datstore2.schreibhellRmax(temprysmax);
                             }
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
                                 // Example: rymin 2000 → 400 → dark band 1600..2400.
-                                vrysdeziwert = rymin / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 5;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
@@ -2250,27 +2235,23 @@ namespace BELVINOR._00
                         datstore2.schreibhellRmax(rys);
                         datstore2.schreibdunkelRmin(rymin);
                         datstore2.schreibdunkelRmax(rymin);
-                        decimal vrysdeziwert = 0;
                         int vrysziwert = 0, rrysziwert = 0, temprysmax = 0, temprysmin = 0;
                         if (ereide == 1)
                         {
                             rrysziwert = temprysmin * 2;
                             if (rys > rrysziwert)
                             {
-                                vrysdeziwert = rys / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rys / 10;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
                                 datstore2.schreibhellRmin(temprysmin);
                                 datstore2.schreibhellRmax(temprysmax);
                             }
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
-                                vrysdeziwert = rymin / 10;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 10;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
@@ -2288,20 +2269,17 @@ namespace BELVINOR._00
                             rrysziwert = temprysmin * 2;
                             if (rys > rrysziwert)
                             {
-                                vrysdeziwert = rys / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rys / 5;
                                 temprysmax = rys + vrysziwert;
                                 temprysmin = rys - vrysziwert;
                                 if (temprysmax > 16581375) { temprysmax = 16581375; }
                                 datstore2.schreibhellRmin(temprysmin);
                                 datstore2.schreibhellRmax(temprysmax);
                             }
-                            vrysdeziwert = rys / 2;
-                            vrysziwert = Convert.ToInt32(vrysdeziwert);
+                            vrysziwert = rys / 2;
                             if (rymin < vrysziwert)
                             {
-                                vrysdeziwert = rymin / 5;
-                                vrysziwert = Convert.ToInt32(vrysdeziwert);
+                                vrysziwert = rymin / 5;
                                 temprysmax = rymin + vrysziwert;
                                 temprysmin = rymin - vrysziwert;
                                 if (temprysmin < 1) { temprysmin = 1; }
