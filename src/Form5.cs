@@ -1681,36 +1681,33 @@ namespace BELVINOR._00
             else
             {
                 System.IO.StreamReader sr = new System.IO.StreamReader(openspline);
-                string oina = "";
-                int in2a = 0;
-                string sepa = ",";
-                int lensa = 0;
-                string sspa = "";
-                string sshpa = "";
-                int sshpx = 0;
-                int sshpy = 0;
-                int ss = 0;
-                int pss = 0;
+                string importline = "";
+                int pktindex = 0;
+                string mpkty = "";
+                string mpktx = "";
+                int pktx = 0;
+                int pkty = 0;
+                int komma1 = 0;
+                int komma2 = 0;
                 // initialen Wert holen <- nicht benötigt
-                oina = sr.ReadLine();
+                importline = sr.ReadLine();
                 // Splinepunkte holen
                 try
                 {
 		        while (sr.EndOfStream == false)
 		        {
-			        in2a = in2a + 1;
+			        pktindex = pktindex + 1;
 			        // A line with fewer than two commas, or with non-numeric fields, makes
 			        // Substring or Convert.ToInt32 throw; the import then ends with an error.
-			        oina = sr.ReadLine();
-			        lensa = oina.Length;
-			        ss = oina.IndexOf(",");
-			        pss = oina.IndexOf(",",ss+1);
-			        sshpa = oina.Substring(ss+1,pss-ss-1);
-			        sspa = oina.Substring(pss+1);
-			        sshpx = Convert.ToInt32(sshpa);
-			        sshpy = Convert.ToInt32(sspa);
-                    datstore2.schreibpunktx(in2a, sshpx);
-                    datstore2.schreibpunkty(in2a, sshpy);
+			        importline = sr.ReadLine();
+			        komma1 = importline.IndexOf(",");
+			        komma2 = importline.IndexOf(",",komma1+1);
+			        mpktx = importline.Substring(komma1+1,komma2-komma1-1);
+			        mpkty = importline.Substring(komma2+1);
+			        pktx = Convert.ToInt32(mpktx);
+			        pkty = Convert.ToInt32(mpkty);
+                    datstore2.schreibpunktx(pktindex, pktx);
+                    datstore2.schreibpunkty(pktindex, pkty);
 		        }
                 }
                 catch
@@ -1726,7 +1723,7 @@ namespace BELVINOR._00
 		        // punktindex becomes the imported count, which is 0 for a file with only the
 		        // header. Stored points past it are not cleared, but they lie outside what export
 		        // and drawing read.
-		        datstore2.schreibpunktindex(in2a);
+		        datstore2.schreibpunktindex(pktindex);
                 MessageBox.Show("Import gemacht!");
 
             }
