@@ -359,12 +359,12 @@ namespace BELVINOR._00
             int mpx = 0, mpy = 0;
             mpx = Control.MousePosition.X;
             mpy = Control.MousePosition.Y;
-            int picX = 0,picY=0;
-            picX = this.Location.X;
-            picY = this.Location.Y;
+            int formX = 0,formY=0;
+            formX = this.Location.X;
+            formY = this.Location.Y;
             int rmpx = 0, rmpy = 0;
-            rmpx = mpx - (19 + picX);
-            rmpy = mpy - (42 + picY);
+            rmpx = mpx - (19 + formX);
+            rmpy = mpy - (42 + formY);
             datstore2.schreibpicboxklickx(rmpx);
             datstore2.schreibpicboxklicky(rmpy);
             datstore2.schreibklickgemacht(true);
@@ -1591,8 +1591,8 @@ namespace BELVINOR._00
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
-            Color splinecouleur;
-            splinecouleur = datstore2.gebsplinefarbe();
+            Color splinecolor;
+            splinecolor = datstore2.gebsplinefarbe();
             int maxpunkt;
             maxpunkt = datstore2.gebpunktindex();
             int aktbildt = datstore.gebaktuellanzeige();
@@ -1603,24 +1603,24 @@ namespace BELVINOR._00
             {
                 pktxx = datstore2.gebpunktx(j);
                 pktyy = datstore2.gebpunkty(j);
-                Bildhinter.SetPixel(pktxx, pktyy, splinecouleur);
+                Bildhinter.SetPixel(pktxx, pktyy, splinecolor);
             }
             if (pictureBox1.Image != null) { pictureBox1.Image.Dispose(); }
             pictureBox1.Image = Bildhinter;
             Application.DoEvents();
             pictureBox1.Refresh();
-            string idtn;
-            idtn = "";
+            string savetiff;
+            savetiff = "";
             saveFileDialog2.Filter = "Image files (*.tif) | *.tif";
             saveFileDialog2.ShowDialog();
-            idtn = saveFileDialog2.FileName;
+            savetiff = saveFileDialog2.FileName;
             // With no file name chosen, the drawn picture stays on screen and nothing is saved.
-            if (idtn == "")
+            if (savetiff == "")
             {
             }
             else
             {
-                Bildhinter.Save(idtn, System.Drawing.Imaging.ImageFormat.Tiff);
+                Bildhinter.Save(savetiff, System.Drawing.Imaging.ImageFormat.Tiff);
             }
         }
 
@@ -1648,14 +1648,12 @@ namespace BELVINOR._00
                     return;
                 }
 
-                int maximql;
-                maximql = datstore2.gebprotokolldateiindex();
-                string ortxt = "";
+                string logzeile = "";
 		        System.IO.StreamWriter sw = new System.IO.StreamWriter(saveprotokoll);
-                for (int j = 1; j <= maximql; j++)
+                for (int j = 1; j <= logfileind; j++)
                 {
-                    ortxt = datstore2.gebprotokolldatei(j);
-                    sw.WriteLine(ortxt);
+                    logzeile = datstore2.gebprotokolldatei(j);
+                    sw.WriteLine(logzeile);
                 }
                 sw.Close();
                 MessageBox.Show("Log Datei geschrieben " + saveprotokoll);
@@ -1736,16 +1734,16 @@ namespace BELVINOR._00
         /// </summary>
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            bool tbo;
-            tbo = false;
-            tbo = datstore2.gebendeklick();
-            if (tbo == false)
+            bool endeklick;
+            endeklick = false;
+            endeklick = datstore2.gebendeklick();
+            if (endeklick == false)
             {
                 datstore2.schreibendeklick(true);
                 checkBox1.Checked = true;
             }
             
-            if (tbo == true)
+            if (endeklick == true)
             {
                 datstore2.schreibendeklick(false);
                 checkBox1.Checked = false;
@@ -2683,12 +2681,12 @@ namespace BELVINOR._00
         /// </summary>
         private void numericUpDown3_ValueChanged(object sender, EventArgs e)
         {
-            decimal ands;
-            ands = 0;
-            ands = numericUpDown3.Value;
-            int andsi = 0;
-            andsi = Convert.ToInt32(ands);
-            datstore2.schreibmausspeed(andsi);
+            decimal speed;
+            speed = 0;
+            speed = numericUpDown3.Value;
+            int ispeed = 0;
+            ispeed = Convert.ToInt32(speed);
+            datstore2.schreibmausspeed(ispeed);
         }
 
     }
