@@ -37,8 +37,8 @@ namespace BELVINOR._00
         int trbarvertilocationy = 20;
         int trbarvertisizex = 220;
         int trbarvertisizey = 200;
-        int flipbuttonverilocationx = 28;
-        int flipbuttonverilocationy = 228;
+        int flipbuttonvertilocationx = 28;
+        int flipbuttonvertilocationy = 228;
 
         bool fliphorizontal = true;
         System.Drawing.Image meintestbild = new System.Drawing.Bitmap(10, 10);
@@ -59,8 +59,7 @@ namespace BELVINOR._00
         /// </summary>
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool mmm = datstore.gebkeepaspect();
-            if (mmm == true)
+            if (datstore.gebkeepaspect() == true)
             {
                 datstore.schreibkeepaspect(false);
                 optionsToolStripMenuItem.Checked = false;
@@ -88,8 +87,7 @@ namespace BELVINOR._00
         /// </summary>
         private void clickTroughToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool g = datstore.gebclickactivated();
-            if (g == true)
+            if (datstore.gebclickactivated() == true)
             {
             }
             else
@@ -118,8 +116,7 @@ namespace BELVINOR._00
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            bool g = datstore.gebclickactivated();
-            if (g == true)
+            if (datstore.gebclickactivated() == true)
             {
                 clickTroughToolStripMenuItem.Checked = true;
             }
@@ -158,7 +155,7 @@ namespace BELVINOR._00
                 trackBar1.Orientation = Orientation.Vertical;
                 trackBar1.Location = new System.Drawing.Point(trbarvertilocationx, trbarvertilocationy);
                 trackBar1.Size = new System.Drawing.Size(trbarvertisizex, trbarvertisizey);
-                button2.Location = new System.Drawing.Point(flipbuttonverilocationx, flipbuttonverilocationy);
+                button2.Location = new System.Drawing.Point(flipbuttonvertilocationx, flipbuttonvertilocationy);
                 trackBar1.Show();
                 button1.Hide();
                 button2.Show();
@@ -382,7 +379,7 @@ namespace BELVINOR._00
                 trackBar1.Orientation = Orientation.Vertical;
                 trackBar1.Location = new System.Drawing.Point(trbarvertilocationx, trbarvertilocationy);
                 trackBar1.Size = new System.Drawing.Size(trbarvertisizex, trbarvertisizey);
-                button2.Location = new System.Drawing.Point(flipbuttonverilocationx, flipbuttonverilocationy);
+                button2.Location = new System.Drawing.Point(flipbuttonvertilocationx, flipbuttonvertilocationy);
             }
             else
             {
@@ -463,7 +460,7 @@ namespace BELVINOR._00
                 k = 100;
             }
             Type meintyp = meintestbild.GetType();
-            Type yp;
+            Type testtyp;
             for (var i = 0; i <= k; i++)
             {
                 pp = Pathnames[i];
@@ -474,20 +471,20 @@ namespace BELVINOR._00
                     // The loaded testbild is used only for its type and size. Later the path is
                     // handed to datstore, not this Image object.
                     System.Drawing.Image testbild = System.Drawing.Image.FromFile(pp);
-                    yp = testbild.GetType();
+                    testtyp = testbild.GetType();
                     bre = testbild.Width;
                     hoe = testbild.Height;
                     testbild.Dispose();
                 }
                 catch
                 {
-                    yp = null;
+                    testtyp = null;
                     hoe = 0;
                     bre = 0;
                 }
                 // Comparing exact runtime types means a file that loads as a different Image
                 // subclass is rejected even if it would display.
-                if (meintyp == yp)
+                if (meintyp == testtyp)
                 {
                     if (bre > 4)
                         if (hoe > 4)
@@ -567,13 +564,11 @@ namespace BELVINOR._00
             System.Drawing.Point f = new System.Drawing.Point();
              f = Location;
             int x1 = f.X;
-            int y1 = f.Y;
 
             int bx1 = bildfenster.Width;
 
             System.Drawing.Point fb = new System.Drawing.Point();
             fb = bildfenster.Location;
-            int x2 = fb.X;
             int y2 = fb.Y;
             int result = 0;
             result = x1 - bx1;
@@ -592,9 +587,7 @@ namespace BELVINOR._00
         {
             System.Drawing.Bitmap b1 = new System.Drawing.Bitmap(bildfenster.BackgroundImage);
             int p = 0;
-            int t = 0;
             p = b1.Width;
-            t = b1.Height;
             System.Windows.Forms.MessageBox.Show(p.ToString());
         }
 
